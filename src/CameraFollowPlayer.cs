@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public partial class CameraFollowPlayer : MonoBehaviour {
+
+	public CameraFollowPlayer () {
+		followspeed = 2;
+	}
+
+	void Update () {
+		float dt = Time.deltaTime;
+		// Clamping to 1 stops overshoot on long frames; at speed 2 and 0.02 s the camera closes 4%
+		// of the gap.
+		float t = Mathf.Min (1, followspeed * dt);
+
+		Vector3 cur = transform.position;
+		Vector3 new_ = cur;
+		new_.x = target.transform.position.x;
+		new_ = cur + (new_ - cur) * t;
+		transform.position = new_;
+	}
+}
