@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class CameraFollowPlayer : MonoBehaviour {
+	public float followspeed;
+	public GameObject target;
 
 	public CameraFollowPlayer () {
 		followspeed = 2;

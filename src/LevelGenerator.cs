@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class LevelGenerator : MonoBehaviour {
+	public float groundProb, level1Prob, level2Prob, coinProb, boxProb, monsterProb;
+	public GameObject groundPrefab, levelPrefab, coinPrefab, boxPrefab, monsterPrefab;
 
 	public LevelGenerator () {
 		groundProb = 0.7f;

@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class PlayerController : MonoBehaviour {
+	public float movespeed;
+	private Animator animator;
 
 	public PlayerController () {
 		movespeed = 5f;

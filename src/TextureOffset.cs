@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class TextureOffset : MonoBehaviour {
+	public float movespeed;
 
 	public TextureOffset () {
 		movespeed = 0.01f;
