@@ -60,10 +60,20 @@ namespace UnityEngine {
 		public static List<GameObject> scene = new ();
 		internal List<Component> components = new ();
 		public Transform transform => (Transform) components[0];
-		public GameObject (string name) { this.name = name; AddComponent<Transform> (); scene.Add (this); }
 		public T AddComponent<T> () where T : Component, new () => (T) Add (new T ());
-		internal Component Add (Component c) { c.gameObject = this; components.Add (c); return c; }
 		public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
+
+		public GameObject (string name) {
+			this.name = name;
+			AddComponent<Transform> ();
+			scene.Add (this);
+		}
+
+		internal Component Add (Component c) {
+			c.gameObject = this;
+			components.Add (c);
+			return c;
+		}
 
 		public void SendMessage (string method) {
 			foreach (Component c in components)
