@@ -19,18 +19,18 @@ public partial class LevelGenerator : MonoBehaviour {
 		// Rolls are nested: a box is tried only after the coin roll fails, so its real chance is
 		// 0.9 × 0.2.
 		if (x < coinProb) {
-			GameObject o = (GameObject) Instantiate (coinPrefab);
-			o.transform.Translate (new Vector3 ((float) i, level, 0));
+			GameObject o = Instantiate (coinPrefab);
+			o.transform.Translate (new Vector3 (i, level, 0));
 		} else {
 			x = Random.value;
 			if (x < boxProb) {
-				GameObject o = (GameObject) Instantiate (boxPrefab);
-				o.transform.Translate (new Vector3 ((float) i, level, 0));
+				GameObject o = Instantiate (boxPrefab);
+				o.transform.Translate (new Vector3 (i, level, 0));
 			} else {
 				x = Random.value;
 				if (x < monsterProb) {
-					GameObject o = (GameObject) Instantiate (monsterPrefab);
-					o.transform.Translate (new Vector3 ((float) i, level, 0));				
+					GameObject o = Instantiate (monsterPrefab);
+					o.transform.Translate (new Vector3 (i, level, 0));				
 				}
 			}		
 	}
@@ -45,23 +45,23 @@ public partial class LevelGenerator : MonoBehaviour {
 		// Each of 100 columns gets ground with probability groundProb, independent of the platform
 		// roll.
 		if (x < groundProb) {
-			GameObject o = (GameObject) Instantiate (groundPrefab);
-			o.transform.Translate (new Vector3 ((float) i, 0, 0));
+			GameObject o = Instantiate (groundPrefab);
+			o.transform.Translate (new Vector3 (i, 0, 0));
 			generateGameObjects (i, 0);
 		}	
 		
 		x = Random.value;
 
 			if (x < level1Prob) {
-				GameObject o = (GameObject) Instantiate (levelPrefab);
-				o.transform.Translate (new Vector3 ((float) i, 0, 0));
+				GameObject o = Instantiate (levelPrefab);
+				o.transform.Translate (new Vector3 (i, 0, 0));
 				generateGameObjects (i, 1);
 				x = Random.value;
 				// The second platform is only rolled when the first exists, so level 2 appears in
 				// about 9% of columns.
 				if (x < level2Prob) {
-					GameObject o2 = (GameObject) Instantiate (levelPrefab);
-					o2.transform.Translate (new Vector3 ((float) i, 1, 0));
+					GameObject o2 = Instantiate (levelPrefab);
+					o2.transform.Translate (new Vector3 (i, 1, 0));
 					generateGameObjects (i, 2);
 				}
 		}
