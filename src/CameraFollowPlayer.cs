@@ -15,9 +15,9 @@ public partial class CameraFollowPlayer : MonoBehaviour {
 		float t = Mathf.Min (1, followspeed * dt);
 
 		Vector3 cur = transform.position;
-		Vector3 new_ = cur;
-		new_.x = target.transform.position.x;
-		new_ = cur + (new_ - cur) * t;
-		transform.position = new_;
+		Vector3 pos = cur;
+		pos.x = target.transform.position.x;
+		pos = cur + (pos - cur) * t;
+		transform.position = pos;
 	}
 }
